@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using Xunit;
 
 namespace Localization . Tests
@@ -7,18 +6,30 @@ namespace Localization . Tests
 	// The decoders cache per id in static state, so every test uses ids of its own.
 	public class DecoderTests
 	{
-		const int StartOne = 1808616872, SizeOne = 985172117;
+		// Calls a decoder as a caller does: byte start and byte length XOR that decoder's constants
+		// for an unsigned assembly.
+		static string Decode ( int decoder, int id, int byteStart, int byteLength )
+		{
+			if ( decoder == 1 )
+			{
+				return ResourceStringDecoderOne . DecodeResourceString ( id, byteStart ^ 1808616872, byteLength ^ 985172117 );
+			}
 
-		[Fact]
-		public void DecoderOneMasksCachesPerIdAndDiffersAcrossIds (  )
+			return ResourceStringDecoderTwo . DecodeResourceStringTwo ( id, byteStart ^ 599585298, byteLength ^ 996516621 );
+		}
+
+		[Theory]
+		[InlineData ( 1, 101, 102 )]
+		[InlineData ( 2, 201, 202 )]
+		public void MasksCachesPerIdAndDiffersAcrossIds ( int decoder, int id, int otherId )
 		{
 			string first, again, other;
 
-			first = ResourceStringDecoderOne . DecodeResourceString ( 101, 0 ^ StartOne, 32 ^ SizeOne );
+			first = Decode ( decoder, id, 0, 32 );
 
-			again = ResourceStringDecoderOne . DecodeResourceString ( 101, 100 ^ StartOne, 8 ^ SizeOne );
+			again = Decode ( decoder, id, 100, 8 );
 
-			other = ResourceStringDecoderOne . DecodeResourceString ( 102, 0 ^ StartOne, 32 ^ SizeOne );
+			other = Decode ( decoder, otherId, 0, 32 );
 
 			Assert . Equal ( 16, first . Length );
 			Assert . Contains ( first, c => c != '\0' );
@@ -26,16 +37,14 @@ namespace Localization . Tests
 			Assert . NotEqual ( first, other );
 		}
 
-		[Fact]
-		public void DecoderOneThrowsPastTheResourceEndAndStillAnswers (  )
+		[Theory]
+		[InlineData ( 1, 111, 112 )]
+		[InlineData ( 2, 211, 212 )]
+		public void ThrowsPastTheResourceEndAndStillAnswers ( int decoder, int id, int nextId )
 		{
-			string next;
+			Assert . Throws< IndexOutOfRangeException > ( (  ) => Decode ( decoder, id, 250, 8 ) );
 
-			Assert . Throws< IndexOutOfRangeException > ( (  ) => ResourceStringDecoderOne . DecodeResourceString ( 111, 250 ^ StartOne, 8 ^ SizeOne ) );
-
-			next = ResourceStringDecoderOne . DecodeResourceString ( 112, 248 ^ StartOne, 8 ^ SizeOne );
-
-			Assert . Equal ( 4, next . Length );
+			Assert . Equal ( 4, Decode ( decoder, nextId, 248, 8 ) . Length );
 		}
 	}
 }
