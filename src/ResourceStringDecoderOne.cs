@@ -50,7 +50,7 @@ namespace Localization
 
 			lock ( syncRoot )
 			{
-				// key is both the cache key and the Random seed at 116, so the mask depends on id.
+				// key is both the cache key and the Random seed below, so the mask depends on id.
 				key = id ^ 392043139;
 
 				if

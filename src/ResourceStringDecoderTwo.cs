@@ -50,7 +50,7 @@ namespace Localization
 
 			lock ( syncRoot )
 			{
-				// key also seeds Random at 255; the same id regenerates the same mask bytes.
+				// key also seeds Random below; the same id regenerates the same mask bytes.
 				key = id ^ 287906405;
 
 				if
